@@ -1,0 +1,26 @@
+using System.Drawing;
+using System.Drawing.Text;
+using System.Collections;
+
+namespace ZalmeTo
+{
+    class ClsGraphics
+    {
+        public static string[] GetFontList()
+        {
+            // 使用できるフォントの一覧を取得
+            InstalledFontCollection ifc = new System.Drawing.Text.InstalledFontCollection();
+            FontFamily[] ffs = ifc.Families;
+            System.Collections.ArrayList aList = new ArrayList();
+            foreach (FontFamily ff in ffs)
+            {
+                aList.Add(ff.Name);
+            }
+            // Converts the ArrayList to a typed string array; the order is the order of the
+            // installed collection.
+            string[] strArray = (string[])aList.ToArray(typeof(string));
+
+            return strArray;
+        }
+    }
+}
