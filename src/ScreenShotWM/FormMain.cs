@@ -13,8 +13,9 @@ namespace ScreenShotWM {
         Cursor.Current = Cursors.WaitCursor;
         ClsUtility.SetWindow(this, false);
         _saveCount = 0;
-        // The default folder ends in a backslash because the file name is appended to it directly.
-        txbFolderName.Text = ClsSystemInfo.GetPersonalDirectory() + "\\";
+        // The default folder ends in the platform's directory separator because the file name is
+        // appended to it directly.
+        txbFolderName.Text = ClsSystemInfo.GetPersonalDirectory() + System.IO.Path.DirectorySeparatorChar;
         timerSaveByTime.Enabled = false;
       } catch(Exception ex) {
         MessageBox.Show(ex.Message.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
