@@ -122,9 +122,9 @@ namespace ScreenShotWM {
 
       //対象ウィンドウのデバイスコンテキストの解放
       if (IntPtr.Zero != hSrcDC) {
-        // The DC from GetWindowDC or GetDC is paired with the same window handle it was taken for;
-        // the all-area branch passes IntPtr.Zero for both.
-        Wrapper.ReleaseDC(hSrcDC, hActWnd);
+        // The DC from GetWindowDC or GetDC is released with the window handle it was taken for;
+        // the all-area branch took it for IntPtr.Zero.
+        Wrapper.ReleaseDC(hActWnd, hSrcDC);
         hSrcDC = IntPtr.Zero;
       }
     }
