@@ -15,8 +15,12 @@ namespace ScreenShotWM.Tests {
             return (T)target.GetType().GetField(name, Private).GetValue(target);
         }
 
+        public static void Call(object target, string method, params object[] arguments) {
+            target.GetType().GetMethod(method, Private).Invoke(target, arguments);
+        }
+
         public static void Click(object target, string handler) {
-            target.GetType().GetMethod(handler, Private).Invoke(target, new object[] { null, EventArgs.Empty });
+            Call(target, handler, null, EventArgs.Empty);
         }
 
         public static bool PumpUntil(Func<bool> done, int milliseconds) {

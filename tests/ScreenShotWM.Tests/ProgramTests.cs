@@ -62,6 +62,7 @@ namespace ScreenShotWM.Tests {
                 form.Show();
                 DlgAbout shown = null;
                 Rectangle[] rows = null;
+                bool linkShown = false;
                 Timer timer = new Timer();
                 timer.Interval = 500;
                 timer.Tick += (sender, e) => {
@@ -69,6 +70,7 @@ namespace ScreenShotWM.Tests {
                     shown = (DlgAbout)Application.OpenForms["DlgAbout"];
                     rows = new[] { "_softNameRct", "_verRct", "_copyrightRct", "_copyrightRct2", "_OSRct", "_OEMNameRct" }
                         .Select(name => Gui.Field<Rectangle>(shown, name)).ToArray();
+                    linkShown = Gui.Field<LinkLabel>(shown, "lnkLblHp").Visible;
                     Gui.Click(shown, "menuItemOK_Click");
                 };
                 timer.Start();
@@ -85,6 +87,24 @@ namespace ScreenShotWM.Tests {
                     Assert.True(rows[i - 1].Bottom <= rows[i].Top, "row " + i + " overlaps the row above it");
                 }
                 Assert.True(rows[rows.Length - 1].Bottom <= Screen.PrimaryScreen.WorkingArea.Height);
+                Assert.True(linkShown);
+            }
+        }
+
+        [Fact]
+        public void AboutClosesOnASwipeLeftPastTheThresholdAndHidesTheLinkWithoutAUrl() {
+            using (DlgAbout about = new DlgAbout()) {
+                about.Show();
+                Gui.Pump(100);
+                Assert.False(Gui.Field<LinkLabel>(about, "lnkLblHp").Visible);
+                int threshold = Gui.Field<int>(about, "FRM_MOVE_SIZE");
+
+                Gui.Call(about, "DlgAbout_MouseDown", about, new MouseEventArgs(MouseButtons.Left, 1, 200, 100, 0));
+                Gui.Call(about, "DlgAbout_MouseMove", about, new MouseEventArgs(MouseButtons.Left, 0, 200 - threshold, 100, 0));
+                Assert.False(about.IsDisposed);
+
+                Gui.Call(about, "DlgAbout_MouseMove", about, new MouseEventArgs(MouseButtons.Left, 0, 199 - threshold, 100, 0));
+                Assert.True(about.IsDisposed);
             }
         }
     }
