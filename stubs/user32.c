@@ -27,22 +27,11 @@ typedef struct {
 } RECT;
 
 static Display *display;
-static int (*previous_handler)(Display *, XErrorEvent *);
-
-/* A window that went away between two calls is no reason to end the program. */
-static int on_error(Display *d, XErrorEvent *e)
-{
-    if (d == display || !previous_handler)
-        return 0;
-    return previous_handler(d, e);
-}
 
 static Display *get_display(void)
 {
-    if (!display) {
+    if (!display)
         display = XOpenDisplay(NULL);
-        previous_handler = XSetErrorHandler(on_error);
-    }
     return display;
 }
 
