@@ -35,7 +35,7 @@ namespace ZalmeTo
         private Rectangle _softNameRct;
         private string _ver;
         private Rectangle _verRct;
-        private string _copyright;
+        private string _copyright = "";
         private Rectangle _copyrightRct;
         private Rectangle _copyrightRct2;
         private string _OS;
@@ -76,6 +76,9 @@ namespace ZalmeTo
 		{
 			try
 			{
+                // Created first, so Paint and Closing have it even when a later call throws.
+                _text  = new ClsText(Font, ForeColor);
+
                 // ウィンドウハンドル操作
                 ClsUtility.SetWindow(this, false);
 
@@ -97,10 +100,6 @@ namespace ZalmeTo
                     // Process.Start is never given an empty string.
                     lnkLblHp.Visible = false;
                 }
-
-                // Created last in the try, so if an earlier call throws, _text stays null and both
-                // Paint and Closing dereference it.
-                _text  = new ClsText(Font, ForeColor);
 			}
             catch (Exception ex)
             {
