@@ -56,10 +56,10 @@ namespace ScreenShotWM {
       
       // 画像ファイルの出力
       try {
-        // Save errors are swallowed; the Bitmap is disposed in finally on both success and
-        // failure.
+        // A save error is shown; the Bitmap is disposed in finally on both success and failure.
         bmp.Save(sFileName, svBmp);
-      } catch(Exception) {
+      } catch(Exception ex) {
+        ClsUtility.ShowErrorDialogBox(ex.Message);
       }finally{
         bmp.Dispose();
         bmp = null; //現在のBitmapを開放

@@ -133,12 +133,25 @@ namespace ScreenShotWM.Tests {
         }
 
         [Fact]
-        public void AFolderThatDoesNotExistGetsNoFileAndNoError() {
+        public void AFolderThatDoesNotExistGetsNoFileAndAnErrorBox() {
             string folder = NewFolder();
             string missing = folder + "missing" + Path.DirectorySeparatorChar;
             using (FormMain form = ShowForm(missing)) {
-                Gui.Click(form, "timerSaveByTime_Tick");
+                string shown = null;
+                Timer timer = new Timer();
+                timer.Interval = 500;
+                timer.Tick += (sender, e) => {
+                    timer.Stop();
+                    Form box = Application.OpenForms.Cast<Form>().Last();
+                    shown = box.Text;
+                    box.Close();
+                };
+                timer.Start();
 
+                Gui.Click(form, "timerSaveByTime_Tick");
+                timer.Dispose();
+
+                Assert.Equal("Error", shown);
                 Assert.False(Directory.Exists(missing));
                 Assert.Empty(Directory.GetFileSystemEntries(folder));
             }
