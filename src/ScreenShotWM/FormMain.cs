@@ -117,6 +117,7 @@ namespace ScreenShotWM {
  
       if (destGG != null) {
         destGG.ReleaseHdc(hDestDC);
+        destGG.Dispose();
         destGG = null;
       }
 
