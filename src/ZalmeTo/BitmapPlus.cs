@@ -23,7 +23,14 @@ namespace ZalmeTo {
             // GetHbitmap makes a separate GDI bitmap that must be freed with DeleteObject; Dispose
             // does this.
             _hBmpSrc = _bmp.GetHbitmap();
-            Graphic = Graphics.FromImage(_bmp);
+            try {
+                Graphic = Graphics.FromImage(_bmp);
+            } catch {
+                // FromImage refuses an indexed pixel format; both are freed so the file is let go.
+                Wrapper.DeleteObject(_hBmpSrc);
+                _bmp.Dispose();
+                throw;
+            }
         }
 
         #region SetObject　ReleaseObject

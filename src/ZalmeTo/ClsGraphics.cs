@@ -16,6 +16,7 @@ namespace ZalmeTo
             {
                 aList.Add(ff.Name);
             }
+            ifc.Dispose();
             // Converts the ArrayList to a typed string array; the order is the order of the
             // installed collection.
             string[] strArray = (string[])aList.ToArray(typeof(string));

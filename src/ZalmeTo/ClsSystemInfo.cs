@@ -272,11 +272,13 @@ namespace ZalmeTo {
                 // the handler.
                 string value = (string)regkey.GetValue("");
                 if (value == null) {
+                    regkey.Close();
                     return path;
                 }
 
                 value = value.Trim();
                 if (value.Length == 0) {
+                    regkey.Close();
                     return path;
                 }
 
@@ -299,6 +301,7 @@ namespace ZalmeTo {
                         path = value;
                     }
                 }
+                regkey.Close();
             }
 
             return path;
