@@ -138,18 +138,12 @@ namespace ScreenShotWM.Tests {
             string missing = folder + "missing" + Path.DirectorySeparatorChar;
             using (FormMain form = ShowForm(missing)) {
                 string shown = null;
-                Timer timer = new Timer();
-                timer.Interval = 500;
-                timer.Tick += (sender, e) => {
-                    timer.Stop();
-                    Form box = Application.OpenForms.Cast<Form>().Last();
+                Gui.AnswerDialog(box => {
                     shown = box.Text;
                     box.Close();
-                };
-                timer.Start();
+                });
 
                 Gui.Click(form, "timerSaveByTime_Tick");
-                timer.Dispose();
 
                 Assert.Equal("Error", shown);
                 Assert.False(Directory.Exists(missing));
@@ -177,16 +171,11 @@ namespace ScreenShotWM.Tests {
 
         /// <summary>Once the folder dialog shows, chooses the named folder and presses the button.</summary>
         static void AnswerFolderDialog(string node, string button) {
-            Timer timer = new Timer();
-            timer.Interval = 500;
-            timer.Tick += (sender, e) => {
-                timer.Stop();
-                Form dialog = Application.OpenForms.Cast<Form>().Last();
+            Gui.AnswerDialog(dialog => {
                 TreeView tree = dialog.Controls.OfType<TreeView>().Single();
                 tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == node);
                 dialog.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
-            };
-            timer.Start();
+            });
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -34,6 +35,18 @@ namespace ScreenShotWM.Tests {
 
         public static void Pump(int milliseconds) {
             PumpUntil(() => false, milliseconds);
+        }
+
+        /// <summary>Half a second on, when the dialog that the next call opens is showing, hands it to answer.</summary>
+        public static void AnswerDialog(Action<Form> answer) {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 500;
+            timer.Tick += (sender, e) => {
+                timer.Stop();
+                timer.Dispose();
+                answer(Application.OpenForms.Cast<Form>().Last());
+            };
+            timer.Start();
         }
 
         /// <summary>Runs a command (xdotool, or the program itself) and returns what it printed.</summary>

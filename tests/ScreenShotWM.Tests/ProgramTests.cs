@@ -63,17 +63,13 @@ namespace ScreenShotWM.Tests {
                 DlgAbout shown = null;
                 Rectangle[] rows = null;
                 bool linkShown = false;
-                Timer timer = new Timer();
-                timer.Interval = 500;
-                timer.Tick += (sender, e) => {
-                    timer.Stop();
-                    shown = (DlgAbout)Application.OpenForms["DlgAbout"];
+                Gui.AnswerDialog(dialog => {
+                    shown = (DlgAbout)dialog;
                     rows = new[] { "_softNameRct", "_verRct", "_copyrightRct", "_copyrightRct2", "_OSRct", "_OEMNameRct" }
                         .Select(name => Gui.Field<Rectangle>(shown, name)).ToArray();
                     linkShown = Gui.Field<LinkLabel>(shown, "lnkLblHp").Visible;
                     Gui.Click(shown, "menuItemOK_Click");
-                };
-                timer.Start();
+                });
 
                 Gui.Click(form, "menuItemAbout_Click");
 
