@@ -72,7 +72,7 @@ namespace ZalmeTo
         ///イベント
 
         // ダイアログロード
-        private void FormAbout_Load(object sender, System.EventArgs e)
+        private void DlgAbout_Load(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -276,7 +276,7 @@ namespace ZalmeTo
             this.Menu = this.mainMenu;
             this.Name = "DlgAbout";
             this.Text = "バージョン情報";
-            this.Load += new System.EventHandler(this.FormAbout_Load);
+            this.Load += new System.EventHandler(this.DlgAbout_Load);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.DlgAbout_MouseUp);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.DlgAbout_Paint);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.DlgAbout_MouseDown);
