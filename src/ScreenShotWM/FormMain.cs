@@ -29,7 +29,7 @@ namespace ScreenShotWM {
     /// </summary>
     private void SaveGrpFile(string aFileName) {
       Bitmap bmp = null;                             // ビットマップ
-      System.Drawing.Imaging.ImageFormat svBmp = null;
+      System.Drawing.Imaging.ImageFormat svFormat = null;
       String sFileName = String.Empty;               // フルパスのファイル名
 
       // GetCapture always replaces bmp, so the capture happens before the format check and is
@@ -39,15 +39,15 @@ namespace ScreenShotWM {
       // ファイル形式の判断
       if (rBtnBmp.Checked) {
         sFileName = aFileName + FILE_EXTENSION_BMP;
-        svBmp = System.Drawing.Imaging.ImageFormat.Bmp;
+        svFormat = System.Drawing.Imaging.ImageFormat.Bmp;
 
       } else if (rBtnPng.Checked) {
         sFileName = aFileName + FILE_EXTENSION_PNG;
-        svBmp = System.Drawing.Imaging.ImageFormat.Png;
+        svFormat = System.Drawing.Imaging.ImageFormat.Png;
 
       } else if (rBtnJpg.Checked) {
         sFileName = aFileName + FILE_EXTENSION_JPG;
-        svBmp = System.Drawing.Imaging.ImageFormat.Jpeg;
+        svFormat = System.Drawing.Imaging.ImageFormat.Jpeg;
 
       } else {
         MessageBox.Show("出力形式が選択されていません", "Error");
@@ -57,7 +57,7 @@ namespace ScreenShotWM {
       // 画像ファイルの出力
       try {
         // A save error is shown; the Bitmap is disposed in finally on both success and failure.
-        bmp.Save(sFileName, svBmp);
+        bmp.Save(sFileName, svFormat);
       } catch(Exception ex) {
         ClsUtility.ShowErrorDialogBox(ex.Message);
       }finally{
