@@ -18,7 +18,7 @@ namespace ScreenShotWM {
         txbFolderName.Text = ClsSystemInfo.GetPersonalDirectory() + System.IO.Path.DirectorySeparatorChar;
         timerSaveByTime.Enabled = false;
       } catch(Exception ex) {
-        MessageBox.Show(ex.Message.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+        MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
         return;
       } finally {
         Cursor.Current = Cursors.Default;
@@ -93,7 +93,7 @@ namespace ScreenShotWM {
         // Only the primary monitor's bounds are used, so other monitors are not captured.
         Rectangle rec = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
         width = rec.Width;
-        height = Screen.PrimaryScreen.Bounds.Height;
+        height = rec.Height;
         hActWnd = IntPtr.Zero;
         hSrcDC  = Wrapper.GetDC(hActWnd);
 
@@ -109,7 +109,7 @@ namespace ScreenShotWM {
       aBmp = new Bitmap(width, height);
       // The GDI+ Graphics gives its HDC as the BitBlt target; it must be released with ReleaseHdc
       // before the Bitmap is saved or drawn with GDI+ again.
-      Graphics destGG = Graphics.FromImage((System.Drawing.Image)aBmp);
+      Graphics destGG = Graphics.FromImage(aBmp);
       hDestDC = destGG.GetHdc();
  
       // メモリにビットマップ保存
@@ -139,8 +139,7 @@ namespace ScreenShotWM {
     /// 保存ディレクトリの指定
     /// </summary>
     private void SetSaveDirectory() {
-      String retPath = "";
-      retPath = ClsUtility.GetSelectFolder(this.txbFolderName.Text);
+      String retPath = ClsUtility.GetSelectFolder(this.txbFolderName.Text);
       if (retPath.Length != 0) {
         this.txbFolderName.Text = retPath;
       }

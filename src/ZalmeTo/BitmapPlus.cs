@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Text;
 
 namespace ZalmeTo {
     /// <summary>

@@ -19,9 +19,7 @@ namespace ZalmeTo
             ifc.Dispose();
             // Converts the ArrayList to a typed string array; the order is the order of the
             // installed collection.
-            string[] strArray = (string[])aList.ToArray(typeof(string));
-
-            return strArray;
+            return (string[])aList.ToArray(typeof(string));
         }
     }
 }
